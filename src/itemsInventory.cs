@@ -112,6 +112,7 @@ public class itemsInventory : MonoBehaviour {
 			child.transform.SetParent (this.shopItemParent.transform, false);
 			child.name = item.id.ToString ();
 			child.GetComponent<Button> ().enabled = true;
+			child.GetComponent<Button> ().onClick.AddListener (() => buyItem (child.name));
 			child.transform.GetChild (0).transform.gameObject.GetComponent<Text> ().text = item.name;
 			child.transform.GetChild (1).transform.gameObject.GetComponent<Text> ().text = item.price.ToString ();
 		}

@@ -584,9 +584,8 @@ public class topPlayers : MonoBehaviour {
 				
 				playerText.GetComponent<Text>().color = new Color (0f, 0f, 0f, 255f);
 				
-				// Receives the row's first field, not its score cell. The job decides which stats
-				// line is written, if any.
-				updateStatsBar (job, topPlayer[n]);
+				// Receives the row's score cell. The job decides which stats line is written, if any.
+				updateStatsBar (job, topPlayer[n + 2]);
 				
 				
 			} else {

@@ -280,3 +280,11 @@ public class userInventory : MonoBehaviour {
 		}
 	}
 }
+
+[System.Serializable]
+public class inventoryStruct {
+	public int id;
+	public string name;
+	public string categoryName;
+	public bool selected;
+}

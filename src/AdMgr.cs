@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AdMgr : MonoBehaviour {
+
+	public GameObject floatingAd;
+
+	public void CloseFloatingAd()
+	{
+		floatingAd.SetActive(false);
+	}
+}
