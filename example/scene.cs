@@ -116,6 +116,7 @@ public static class scene
             {
                 var go = new GameObject(name);
                 go.SetActive(!hidden);
+                if (field.Name.StartsWith("button")) go.AddComponent<Image>();
                 field.SetValue(script, field.FieldType == typeof(GameObject) ? go : add(go, field.FieldType));
             }
         }
