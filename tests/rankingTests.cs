@@ -46,14 +46,15 @@ public class rankingTests
         string file = Path.GetTempFileName();
         File.WriteAllText(file, data.ToJsonString());
         using (var broken = new WebServices.Server(file))
-        {
-            game.login("Ann");
-            WWW.redirectBase = broken.BaseAddress;
-            game.call("getPlayerRanking");
-            game.until(() => game.log.ToString().Contains("WWW Error: 404"));
-            game.wait(1);
-            WWW.redirectBase = original;
-        }
+            try
+            {
+                game.login("Ann");
+                WWW.redirectBase = broken.BaseAddress;
+                game.call("getPlayerRanking");
+                game.until(() => game.log.ToString().Contains("WWW Error: 404"));
+                game.wait(1);
+            }
+            finally { WWW.redirectBase = original; }
         Assert.Equal(9, rows("dailyCurrentTournament"));
         Assert.Equal(3, rows("monthlyCurrentTournament"));
         Assert.Equal(3, rows("yearlyCurrentTournament"));
