@@ -20,7 +20,6 @@ namespace Sfs2X.Core
     {
         public const string CONNECTION = "connection";
         public const string LOGIN = "login";
-        public const string LOGIN_ERROR = "loginError";
         public const string ROOM_JOIN = "roomJoin";
         public const string ROOM_JOIN_ERROR = "roomJoinError";
         public const string ROOM_CREATION_ERROR = "roomCreationError";
@@ -77,13 +76,12 @@ namespace Sfs2X.Entities.Invitation
 {
     using Sfs2X.Entities.Data;
 
-    public enum InvitationReply { ACCEPT = 0, REFUSE = 1, EXPIRED = 0xFF }
+    public enum InvitationReply { ACCEPT = 0, REFUSE = 1 }
 
     public class Invitation
     {
         internal DateTime expires;
         public User Inviter { get; internal set; }
-        public User Invitee { get; internal set; }
         public int SecondsForAnswer { get; internal set; }
         public ISFSObject Params { get; internal set; }
     }
@@ -137,7 +135,6 @@ namespace Sfs2X.Entities
     public class BuddyManager
     {
         internal readonly List<Buddy> buddies = new List<Buddy>();
-        public List<Buddy> BuddyList => buddies.ToList();
         public Buddy GetBuddyByName(string name) => buddies.FirstOrDefault(b => b.Name == name);
     }
 }

@@ -175,7 +175,7 @@ namespace Sfs2X.Requests.Game
                 if (!Zone.clients.TryGetValue(invitee, out SmartFox client)) continue;
                 var invitation = new Invitation
                 {
-                    Inviter = sfs.MySelf, Invitee = invitee, SecondsForAnswer = secondsForAnswer, Params = parameters,
+                    Inviter = sfs.MySelf, SecondsForAnswer = secondsForAnswer, Params = parameters,
                     expires = DateTime.UtcNow.AddSeconds(secondsForAnswer + 1)
                 };
                 client.Dispatch(SFSEvent.INVITATION, "invitation", invitation);
