@@ -38,7 +38,8 @@ public static class scene
             add(gameController, script);
         var canvas = new GameObject("Canvas");
         add(canvas, typeof(buttonsManager));
-        add(new GameObject("Coin Shower"), typeof(coinShower));
+        var coinShowerObject = new GameObject("Coin Shower");
+        add(coinShowerObject, typeof(coinShower));
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         var sprite = new GameObject("Sprite Sheet");
         sprite.AddComponent<Renderer>();
@@ -48,14 +49,16 @@ public static class scene
 
         gameController.GetComponent<networkManager>().canvas = canvas;
         gameController.GetComponent<solo>().canvasUI = canvas;
-        gameController.GetComponent<itemsInventory>().shopItemChild = prefab(prefabs, "shop item", typeof(Button), "name", "price", "icon", "category", "sold");
+        GameObject shopItem = prefab(prefabs, "shop item", typeof(Button), "name", "price", "icon", "category", "sold");
+        shopItem.transform.GetChild(4).gameObject.SetActive(false);
+        gameController.GetComponent<itemsInventory>().shopItemChild = shopItem;
         GameObject inventoryItem = prefab(prefabs, "inventory item", null, "name", "state", "icon", "toggle");
         inventoryItem.transform.GetChild(3).gameObject.AddComponent<Toggle>();
         inventoryItem.transform.GetChild(3).gameObject.SetActive(false);
         gameController.GetComponent<userInventory>().userItemChild = inventoryItem;
         gameController.GetComponent<topPlayers>().TextPrefab = prefab(prefabs, "ranking text", typeof(Text));
         gameController.GetComponent<topPlayers>().TextPrefab.AddComponent<Button>();
-        GameObject.Find("Coin Shower").GetComponent<coinShower>().coin = prefab(prefabs, "coin", null);
+        coinShowerObject.GetComponent<coinShower>().coin = prefab(prefabs, "coin", null);
         GameObject lobbyEntry = prefab(prefabs, "lobby entry", null, "name");
         add(lobbyEntry.transform.GetChild(0).gameObject, typeof(getName));
         gameController.GetComponent<networkManager>().playerListEntry = lobbyEntry;
@@ -64,7 +67,7 @@ public static class scene
         gameController.GetComponent<getPlayerSettings>().emailField = emailField.AddComponent<InputField>();
         gameController.GetComponent<getPlayerSettings>().email = emailField.AddComponent<Text>();
 
-        foreach (GameObject owner in new[] { gameController, canvas, GameObject.Find("Coin Shower"), sprite })
+        foreach (GameObject owner in new[] { gameController, canvas, coinShowerObject, sprite })
             foreach (MonoBehaviour script in owner.GetComponents<MonoBehaviour>())
                 fill(script);
 
@@ -77,12 +80,13 @@ public static class scene
                 new GameObject("header").transform.SetParent(((GameObject)list.GetValue(gameController.GetComponent<topPlayers>())).transform, false);
         GameObject pictures = canvas.GetComponent<buttonsManager>().soloThrowPictures;
         for (int n = 1; n <= 9; n++)
-            new GameObject("throw" + n).transform.SetParent(pictures.transform, false);
-        foreach (Transform picture in children(pictures)) picture.gameObject.SetActive(false);
+        {
+            var picture = new GameObject("throw" + n);
+            picture.SetActive(false);
+            picture.transform.SetParent(pictures.transform, false);
+        }
         return gameController;
     }
-
-    static IEnumerable<Transform> children(GameObject parent) => Enumerable.Range(0, parent.transform.childCount).Select(parent.transform.GetChild);
 
     static Component add(GameObject owner, Type script) =>
         (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(owner, null);
@@ -98,7 +102,6 @@ public static class scene
             part.AddComponent<Text>();
             part.transform.SetParent(root.transform, false);
         }
-        if (name == "shop item") root.transform.GetChild(4).gameObject.SetActive(false);
         return root;
     }
 

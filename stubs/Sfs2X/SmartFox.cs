@@ -40,7 +40,7 @@ namespace Sfs2X
 
         public void Disconnect()
         {
-            Zone.LogOut(this);
+            if (MySelf != null) Zone.LogOut(MySelf);
             IsConnected = false;
         }
 
@@ -119,7 +119,7 @@ namespace Sfs2X
 
         internal static void LogIn(SmartFox client, string name)
         {
-            if (users.TryGetValue(name, out User old)) LogOut(clients.TryGetValue(old, out SmartFox oldClient) ? oldClient : null, old);
+            if (users.TryGetValue(name, out User old)) LogOut(old);
             var user = new User(name);
             Set(user, new SFSUserVariable("ai", false));
             users[name] = user;
@@ -127,10 +127,8 @@ namespace Sfs2X
             client.MySelf = user;
         }
 
-        internal static void LogOut(SmartFox client, User user = null)
+        internal static void LogOut(User user)
         {
-            user = user ?? client?.MySelf;
-            if (user == null) return;
             users.Remove(user.Name);
             clients.Remove(user);
             foreach (Room room in rooms.ToList()) Leave(room, user);
