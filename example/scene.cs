@@ -1,6 +1,6 @@
 // The scene that Unity would load: the game's objects, the scripts on them, their fields and the
 // prefabs, built in code. Every public field the scripts leave empty gets its own object, named
-// "script.field"; windows and panels start hidden.
+// "script.field"; windows and panels (not their texts) start hidden.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,7 +45,7 @@ public static class scene
         sprite.AddComponent<Renderer>();
         spriteLoader loader = (spriteLoader)add(sprite, typeof(spriteLoader));
         loader._uvTieX = 4;
-        loader._uvTieY = 1;
+        loader._uvTieY = 2;
 
         gameController.GetComponent<networkManager>().canvas = canvas;
         gameController.GetComponent<solo>().canvasUI = canvas;
@@ -112,7 +112,7 @@ public static class scene
             if (field.GetValue(script) != null) continue;
             string name = script.GetType().Name + "." + field.Name;
             string lower = field.Name.ToLower();
-            bool hidden = lower.Contains("window") || lower.Contains("windwo") || lower.Contains("panel") || lower.Contains("pictures") || lower == "avatar";
+            bool hidden = field.FieldType == typeof(GameObject) && (lower.Contains("window") || lower.Contains("windwo") || lower.Contains("panel") || lower.Contains("pictures")) || lower == "avatar";
             if (field.FieldType == typeof(AudioClip))
                 field.SetValue(script, new AudioClip { name = name });
             else if (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType))
@@ -125,18 +125,30 @@ public static class scene
         }
     }
 
-    /// <summary>Any object of the scene, shown or hidden, by name or by a path such as "parent/child".</summary>
+    /// <summary>Any object of the scene, shown or hidden, by name or by a path such as "parent/child";
+    /// NAME#K is the K-th of the siblings named NAME.</summary>
     public static GameObject find(string path)
     {
         string[] parts = path.Split('/');
         foreach (GameObject root in Engine.Roots.Where(r => r.name != "Prefabs"))
             foreach (Transform t in tree(root.transform))
-                if (t.name == parts[0])
+                if (named(t, parts[0]))
                 {
-                    Transform found = parts.Length == 1 ? t : t.Find(string.Join("/", parts.Skip(1)));
+                    Transform found = t;
+                    foreach (string part in parts.Skip(1))
+                        found = found == null ? null : Enumerable.Range(0, found.childCount).Select(found.GetChild).FirstOrDefault(c => named(c, part));
                     if (found != null) return found.gameObject;
                 }
         return null;
+    }
+
+    static bool named(Transform t, string part)
+    {
+        string[] nameAndPlace = part.Split('#');
+        if (t.name != nameAndPlace[0]) return false;
+        if (nameAndPlace.Length == 1) return true;
+        IEnumerable<Transform> siblings = t.parent == null ? new[] { t } : Enumerable.Range(0, t.parent.childCount).Select(t.parent.GetChild);
+        return siblings.Where(s => s.name == t.name).ElementAtOrDefault(int.Parse(nameAndPlace[1]) - 1) == t;
     }
 
     public static IEnumerable<Transform> tree(Transform t) => new[] { t }.Concat(Enumerable.Range(0, t.childCount).SelectMany(n => tree(t.GetChild(n))));

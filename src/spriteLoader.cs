@@ -37,7 +37,7 @@ public class spriteLoader : MonoBehaviour {
 					iY++;
 				}
 				iX = 0;
-				if(iY/_uvTieY == 1)
+				if(iY > _uvTieY)
 				{
 					iY = 1;
 				}

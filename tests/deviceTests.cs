@@ -33,19 +33,24 @@ public class deviceTests
     }
 
     [Fact]
-    public void sprite_sheet_walks_frame_by_frame_and_a_script_without_renderer_disables_itself()
+    public void sprite_sheet_walks_both_rows_frame_by_frame_and_a_script_without_renderer_disables_itself()
     {
         game.start();
         Material material = game.find("Sprite Sheet").GetComponent<Renderer>().material;
-        Assert.Equal(new Vector2(0.25f, 1), material.scales["_MainTex"]);
-        var offsets = new List<float>();
-        for (int n = 0; n < 12; n++)
+        Assert.Equal(new Vector2(0.25f, 0.5f), material.scales["_MainTex"]);
+        var offsets = new List<Vector2>();
+        for (int n = 0; n < 20; n++)
         {
             Engine.Frame(0.05f);
-            if (offsets.Count == 0 || offsets.Last() != material.offsets["_MainTex"].x) offsets.Add(material.offsets["_MainTex"].x);
+            if (offsets.Count == 0 || !offsets.Last().Equals(material.offsets["_MainTex"])) offsets.Add(material.offsets["_MainTex"]);
         }
-        Assert.True(offsets.Count >= 5);
-        for (int n = 1; n < offsets.Count; n++) Assert.Equal((offsets[n - 1] + 0.25f) % 1f, offsets[n]);
+        Assert.True(offsets.Count >= 9);
+        // Left to right along a row; after the last column, the other row (top 0.5, bottom 0).
+        for (int n = 1; n < offsets.Count; n++)
+        {
+            Vector2 last = offsets[n - 1];
+            Assert.Equal(last.x == 0.75f ? new Vector2(0, 0.5f - last.y) : new Vector2(last.x + 0.25f, last.y), offsets[n]);
+        }
 
         spriteLoader bare = new GameObject("bare").AddComponent<spriteLoader>();
         Engine.Frame(0.05f);

@@ -27,12 +27,16 @@ static class game
         return controller;
     }
 
-    /// <summary>Starts, gives the user name and waits for the session: balances, settings and the lobby.</summary>
+    /// <summary>Starts, gives the user name and waits for the session: balances, settings, the lobby
+    /// and the zone's invitation, which it refuses.</summary>
     public static GameObject login(string name)
     {
         start();
         type("userName.nameInput", name);
         click("userName.submitButton");
+        // Ida (zone.txt) invites each player who joins the lobby: turned down here.
+        until(() => shown("invitationManager.invitationWindow"));
+        call("refuseInvitationButton");
         until(() => text("updateCoins.coinsText") != "" && text("getEuro.euroText") != "" && text("getDiamonds.diamondsText") != ""
             && (get<getPlayerSettings>().settingsLoaded || log.ToString().Contains("The user does not exist."))
             && find("networkManager.playerListParent").transform.childCount > 0);

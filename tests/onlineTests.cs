@@ -23,6 +23,8 @@ public class onlineTests
         sfs.Connect("localhost", 9933);
         sfs.Send(new LoginRequest("Kim", "", "Roshambo"));
         sfs.Send(new JoinRoomRequest("lobby"));
+        sfs.ProcessEvents();
+        kimEvents.Clear(); // Ida's invitation on joining the lobby
         return sfs;
     }
 

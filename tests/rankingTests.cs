@@ -40,6 +40,7 @@ public class rankingTests
     [Fact]
     public void a_failed_request_stops_the_chain_there()
     {
+        game.login("Ann");
         string original = WWW.redirectBase;
         var data = JsonNode.Parse(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "WebServices", "data.json")));
         data["rankings"].AsObject().Remove("tournament_current_monthly_ranking_jhz.php");
@@ -48,7 +49,6 @@ public class rankingTests
         using (var broken = new WebServices.Server(file))
             try
             {
-                game.login("Ann");
                 WWW.redirectBase = broken.BaseAddress;
                 game.call("getPlayerRanking");
                 game.until(() => game.log.ToString().Contains("WWW Error: 404"));

@@ -88,6 +88,7 @@ namespace Sfs2X.Requests
             room.IsGame = settings.IsGame;
             room.MaxUsers = settings.MaxUsers;
             room.Variables = settings.Variables ?? new List<RoomVariable>();
+            if (Zone.guests.Remove(settings.Name, out User guest)) room.users.Add(guest);
             if (autoJoin) Zone.Join(sfs, room, roomToLeave);
         }
     }
@@ -107,12 +108,16 @@ namespace Sfs2X.Requests
 
         public void Execute(SmartFox sfs)
         {
-            if (DateTime.UtcNow > invitation.expires || !Zone.clients.TryGetValue(invitation.Inviter, out SmartFox inviter))
+            Zone.clients.TryGetValue(invitation.Inviter, out SmartFox inviter);
+            bool zoneUser = inviter == null && Zone.users.GetValueOrDefault(invitation.Inviter.Name) == invitation.Inviter;
+            if (DateTime.UtcNow > invitation.expires || inviter == null && !zoneUser)
             {
                 sfs.Dispatch(SFSEvent.INVITATION_REPLY_ERROR, "errorCode", 31, "errorMessage", "The invitation has expired or its sender has left.");
                 return;
             }
-            inviter.Dispatch(SFSEvent.INVITATION_REPLY, "invitee", sfs.MySelf, "reply", (int)reply, "data", null);
+            // A zone user who invited waits to join the room that the player makes for it.
+            if (zoneUser && reply == InvitationReply.ACCEPT) Zone.guests[invitation.Inviter.Name + " private"] = invitation.Inviter;
+            inviter?.Dispatch(SFSEvent.INVITATION_REPLY, "invitee", sfs.MySelf, "reply", (int)reply, "data", null);
         }
     }
 
@@ -127,10 +132,7 @@ namespace Sfs2X.Requests
         {
             if (extCmd != "inviteAi" || Zone.computerPlayer == null) return;
             // The computer player takes the invitation: the game room is made with it inside.
-            Room room = Zone.GetOrAddRoom(sfs.MySelf.Name + " private");
-            room.IsGame = true;
-            room.MaxUsers = 2;
-            if (!room.users.Contains(Zone.computerPlayer)) room.users.Add(Zone.computerPlayer);
+            Zone.MakeGameRoom(sfs.MySelf.Name + " private", Zone.computerPlayer);
             sfs.Dispatch(SFSEvent.EXTENSION_RESPONSE, "cmd", extCmd, "params", parameters);
         }
     }
@@ -172,13 +174,17 @@ namespace Sfs2X.Requests.Game
         {
             foreach (User invitee in invitedUsers.OfType<User>())
             {
-                if (!Zone.clients.TryGetValue(invitee, out SmartFox client)) continue;
-                var invitation = new Invitation
+                if (Zone.clients.TryGetValue(invitee, out SmartFox client))
                 {
-                    Inviter = sfs.MySelf, SecondsForAnswer = secondsForAnswer, Params = parameters,
-                    expires = DateTime.UtcNow.AddSeconds(secondsForAnswer + 1)
-                };
-                client.Dispatch(SFSEvent.INVITATION, "invitation", invitation);
+                    Zone.Invite(sfs.MySelf, client, secondsForAnswer, parameters);
+                }
+                else if (Zone.answers.TryGetValue(invitee, out InvitationReply answer))
+                {
+                    // A zone user that answers: on accept it makes the inviter's game room, as the
+                    // invitee's createGameRoom would, and waits in it.
+                    if (answer == InvitationReply.ACCEPT) Zone.MakeGameRoom(sfs.MySelf.Name + " private", invitee).GroupId = "private";
+                    sfs.Dispatch(SFSEvent.INVITATION_REPLY, "invitee", invitee, "reply", (int)answer, "data", null);
+                }
             }
         }
     }

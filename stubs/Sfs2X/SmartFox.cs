@@ -10,6 +10,7 @@ using System.Linq;
 using Sfs2X.Core;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;
+using Sfs2X.Entities.Invitation;
 using Sfs2X.Entities.Variables;
 
 namespace Sfs2X
@@ -75,6 +76,12 @@ namespace Sfs2X
         internal static readonly List<Room> rooms = new List<Room>();
         static readonly Dictionary<string, List<string>> buddyLists = new Dictionary<string, List<string>>();
         internal static User computerPlayer;
+        // Zone users that act as players: the answer each gives to every invitation, and the
+        // seconds and message of the invitation each sends to a player joining the lobby.
+        internal static readonly Dictionary<User, InvitationReply> answers = new Dictionary<User, InvitationReply>();
+        static readonly Dictionary<User, (int seconds, string message)> inviters = new Dictionary<User, (int, string)>();
+        // Zone users that accepted a player's invitation, by the game room they wait for.
+        internal static readonly Dictionary<string, User> guests = new Dictionary<string, User>();
 
         static Zone()
         {
@@ -91,6 +98,10 @@ namespace Sfs2X
                     User user = Enter(words[1], false, words[2]);
                     user.online = !words.Contains("hidden");
                     if (words.Contains("responding")) Set(user, new SFSUserVariable("isRespondingToInvitation", true));
+                    if (words.Contains("accepts")) answers[user] = InvitationReply.ACCEPT;
+                    if (words.Contains("refuses")) answers[user] = InvitationReply.REFUSE;
+                    int invites = Array.IndexOf(words, "invites");
+                    if (invites > 0) inviters[user] = (int.Parse(words[invites + 1]), string.Join(" ", words.Skip(invites + 2)));
                 }
                 else if (words[0] == "buddies")
                 {
@@ -113,6 +124,26 @@ namespace Sfs2X
             Room room = rooms.FirstOrDefault(r => r.Name == name);
             if (room == null) rooms.Add(room = new Room(name));
             return room;
+        }
+
+        /// <summary>A game room "NAME private" for two, with the given user already inside.</summary>
+        internal static Room MakeGameRoom(string name, User inside)
+        {
+            Room room = GetOrAddRoom(name);
+            room.IsGame = true;
+            room.MaxUsers = 2;
+            if (!room.users.Contains(inside)) room.users.Add(inside);
+            return room;
+        }
+
+        internal static void Invite(User inviter, SmartFox invitee, int seconds, ISFSObject parameters)
+        {
+            var invitation = new Invitation
+            {
+                Inviter = inviter, SecondsForAnswer = seconds, Params = parameters,
+                expires = DateTime.UtcNow.AddSeconds(seconds + 1)
+            };
+            invitee.Dispatch(SFSEvent.INVITATION, "invitation", invitation);
         }
 
         internal static void Set(User user, UserVariable variable) => user.variables[variable.Name] = variable;
@@ -143,13 +174,19 @@ namespace Sfs2X
             if (!room.users.Contains(client.MySelf)) room.users.Add(client.MySelf);
             client.LastJoinedRoom = room;
             client.Dispatch(SFSEvent.ROOM_JOIN, "room", room);
+            if (room.Name != "lobby") return;
+            foreach (KeyValuePair<User, (int seconds, string message)> inviter in inviters)
+            {
+                var parameters = new SFSObject();
+                parameters.PutUtfString("msg", inviter.Value.message);
+                Invite(inviter.Key, client, inviter.Value.seconds, parameters);
+            }
         }
 
-        /// <summary>A game room goes when its last user leaves; the lobby stays.</summary>
+        /// <summary>A game room goes when its last player leaves (zone users in it go too); the lobby stays.</summary>
         internal static void Leave(Room room, User user)
         {
-            room.users.Remove(user);
-            if (room.IsGame && room.users.Count == 0) rooms.Remove(room);
+            if (room.users.Remove(user) && room.IsGame && !room.users.Any(clients.ContainsKey)) rooms.Remove(room);
         }
     }
 }
