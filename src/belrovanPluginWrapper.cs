@@ -37,8 +37,10 @@ public class belrovanPluginWrapper : MonoBehaviour
                     activityContext.Call("runOnUiThread", new AndroidJavaRunnable(() =>
                     {
                         toastPlugin.Call("showMessage", message);
+                        toastPlugin.Dispose();
                         toastPlugin = null;
                     }));
+                    activityContext.Dispose();
                 }
             }
         }
@@ -54,28 +56,33 @@ public class belrovanPluginWrapper : MonoBehaviour
 
         AndroidJavaClass testPlugin = new AndroidJavaClass("com.belrovan.belrovanlibrary.testClasses");
         networkMgr.printSystemMessage(testPlugin.CallStatic<string>("ReturnString").ToString());
+        testPlugin.Dispose();
     }
     public void ReturnInt()
     {
         AndroidJavaClass testPlugin = new AndroidJavaClass("com.belrovan.belrovanlibrary.testClasses");
         networkMgr.printSystemMessage(testPlugin.CallStatic<int>("ReturnInt").ToString());
+        testPlugin.Dispose();
     }
     public void ReturnInstanceString()
     {
         AndroidJavaObject ClassObeject = new AndroidJavaObject("com.belrovan.belrovanlibrary.testClasses");
         networkMgr.printSystemMessage(ClassObeject.Call<string>("ReturnInstanceString").ToString());
+        ClassObeject.Dispose();
     }
 
     public void ReturnInstanceInt()
     {
         AndroidJavaObject ClassObeject = new AndroidJavaObject("com.belrovan.belrovanlibrary.testClasses");
         networkMgr.printSystemMessage(ClassObeject.Call<int>("ReturnInstanceInt").ToString());
+        ClassObeject.Dispose();
     }
 
     public void ReturnInstanceToken()
     {
         AndroidJavaObject ClassObeject = new AndroidJavaObject("com.belrovan.belrovanlibrary.FirebaseInstanceService");
         networkMgr.printSystemMessage("Token: " + ClassObeject.Call<string>("ReturnInstanceToken").ToString());
+        ClassObeject.Dispose();
 
     }
 

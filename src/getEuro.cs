@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine.UI;
 
 public class getEuro : MonoBehaviour {
@@ -66,7 +67,7 @@ public class getEuro : MonoBehaviour {
 			else
 			{
 				float amount;
-				bool isFloat = float.TryParse(reply.Replace(" ",string.Empty),out amount);
+				bool isFloat = float.TryParse(reply.Replace(" ",string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture, out amount);
 				euroText.text = "€" + amount.ToString("F2");
 			}				
 		}

@@ -212,6 +212,7 @@ public class getPlayerSettings : MonoBehaviour {
             else
             {
                 Debug.Log(www.text);
+                submitEdit.GetComponent<Button>().interactable = true;
             }
         }
     }

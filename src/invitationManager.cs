@@ -37,6 +37,7 @@ public class invitationManager : MonoBehaviour {
 
     private BaseEvent eventFromInvitation;
     private float invitationExpiryCached;
+    private float invitorExpiryCached;
 
     private bool startCountDownInvitee;
     private bool startCountDownInvitor;
@@ -54,6 +55,7 @@ public class invitationManager : MonoBehaviour {
     // Use this for initialization
     void Start () {
         invitationExpiryCached = invitationExpiry;
+        invitorExpiryCached = invitationExpiry;
         inviterTextCached = inviterText.text;
 
         networkMgr = GetComponent<networkManager>();
@@ -83,17 +85,17 @@ public class invitationManager : MonoBehaviour {
 
         if (startCountDownInvitor == true)
         {
-            if (invitationExpiryCached < 0)
+            if (invitorExpiryCached < 0)
             {
                 invitationSentWindow.SetActive(false);
                 startCountDownInvitor = false;
-                invitationExpiryCached = invitationExpiry;
+                invitorExpiryCached = invitationExpiry;
                 multiPlayerButton.SetActive(true);
             }
             else
             {
-                invitationExpiryCached = invitationExpiryCached - Time.deltaTime;
-                invitorCountDownText.text = (Math.Ceiling(invitationExpiryCached)).ToString();
+                invitorExpiryCached = invitorExpiryCached - Time.deltaTime;
+                invitorCountDownText.text = (Math.Ceiling(invitorExpiryCached)).ToString();
             }
         }
         
@@ -166,7 +168,7 @@ public class invitationManager : MonoBehaviour {
 		
 		multiPlayerButton.SetActive(false);
         bool isResponding;
-        if (networkManager.sfs.UserManager.GetUserByName(buddyCache).ContainsVariable("isRespondingToInvitation"))
+        if (networkManager.sfs.UserManager.GetUserByName(buddyCache) != null && networkManager.sfs.UserManager.GetUserByName(buddyCache).ContainsVariable("isRespondingToInvitation"))
         {
             isResponding = networkManager.sfs.UserManager.GetUserByName(buddyCache).GetVariable("isRespondingToInvitation").GetBoolValue();
         }
@@ -283,7 +285,7 @@ public class invitationManager : MonoBehaviour {
 
     private void closeWindowInviter()
     {
-        invitationExpiryCached = invitationExpiry;
+        invitorExpiryCached = invitationExpiry;
         invitationSentWindow.SetActive(false);
         inviterText.text = inviterTextCached;
         if (joinRoom == true)

@@ -74,6 +74,7 @@ public class itemsInventory : MonoBehaviour {
 		string name = string.Empty;
 		int price = 0;
 		string categoryName = string.Empty;
+		this.itemInventory.Clear ();
 		for (int k = 0; k < this.shopItems.Length; k++) {
 			index++;
 			if (index == 1) {
@@ -107,6 +108,8 @@ public class itemsInventory : MonoBehaviour {
     }
 
     void addItemsToShopUI () {
+		for (int k = 0; k < this.shopItemParent.transform.childCount; k++)
+			Destroy (this.shopItemParent.transform.GetChild (k).gameObject);
 		foreach (itemsStruct item in itemInventory) {
 			GameObject child = GameObject.Instantiate (this.shopItemChild) as GameObject;
 			child.transform.SetParent (this.shopItemParent.transform, false);

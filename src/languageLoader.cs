@@ -189,6 +189,7 @@ public class languageLoader : MonoBehaviour {
 
       GetComponent<userName>().getUserName();
     }
+    www.Dispose();
   }
   
   void loadLanguage()

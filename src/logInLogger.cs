@@ -71,5 +71,6 @@ public class logInLogger : MonoBehaviour
             }
 
         }
+        www.Dispose();
     }
 }

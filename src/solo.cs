@@ -233,6 +233,7 @@ public class solo : MonoBehaviour
 
 	public void resetValues()
 	{
+		CancelInvoke ();
 		humanScore = 0;
 		humanScoreText.text = humanScore.ToString ();
 

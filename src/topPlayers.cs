@@ -157,7 +157,8 @@ public class topPlayers : MonoBehaviour {
 		
 	/// <summary>
 	/// Entry point for a refresh. The button stays disabled while the chain runs and is enabled
-	/// again only by the last step, which stops a second chain from running over the same lists.
+	/// again by the last step, or by the step whose request fails, which stops a second chain from
+	/// running over the same lists.
 	/// </summary>
 	public void getPlayerRanking() {
 		refreshButton.interactable = false;
@@ -167,8 +168,8 @@ public class topPlayers : MonoBehaviour {
 				
 		/// <summary>
 		/// First link of the fetch chain. Each step starts the next only when its own request
-		/// finished without error, so one failed request ends the chain there and the later lists
-		/// keep their old rows.
+		/// finished without error, so one failed request ends the chain there, enables the refresh
+		/// button again, and the later lists keep their old rows.
 		/// </summary>
 		IEnumerator getTopPlayers() {
 			WWW www = new WWW(url);
@@ -180,6 +181,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -198,6 +200,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -217,6 +220,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -234,6 +238,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -252,6 +257,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -270,6 +276,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -288,6 +295,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -305,6 +313,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -322,6 +331,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -339,6 +349,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -367,6 +378,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -386,6 +398,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -403,6 +416,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -421,6 +435,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -439,6 +454,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -457,6 +473,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -474,6 +491,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -492,6 +510,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -500,8 +519,8 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		/// <summary>
-		/// Last step of the chain. It is the only place the refresh button is enabled again, so
-		/// steps added later must go before this one or move that line.
+		/// Last step of the chain. Apart from a failed request, it is the only place the refresh
+		/// button is enabled again, so steps added later must go before this one or move that line.
 		/// </summary>
 		IEnumerator getYearlyPreviousStatsReal(){
 			WWW www = new WWW(url19);
@@ -513,6 +532,7 @@ public class topPlayers : MonoBehaviour {
 			} else {
 				
 				Debug.Log("WWW Error: "+ www.error);
+				refreshButton.interactable = true;
 			}
 		 if (www.isDone && www.error == null) {
 			
@@ -590,7 +610,7 @@ public class topPlayers : MonoBehaviour {
 				
 			} else {
 				
-				playerText.GetComponent<Text>().color = new Color(10f, 129f, 0f, 255f);
+				playerText.GetComponent<Text>().color = new Color32(10, 129, 0, 255);
 			}
 			
 				}
@@ -623,7 +643,7 @@ public class topPlayers : MonoBehaviour {
 		
 			} else {
 				
-				playerText.GetComponent<Text>().color = new Color(10f, 129f, 0f, 255f);
+				playerText.GetComponent<Text>().color = new Color32(10, 129, 0, 255);
 			}
 				
 				}
@@ -651,7 +671,7 @@ public class topPlayers : MonoBehaviour {
 		
 			} else {
 				
-				playerText.GetComponent<Text>().color = new Color(10f, 129f, 0f, 255f);
+				playerText.GetComponent<Text>().color = new Color32(10, 129, 0, 255);
 			}
 				
 				}
@@ -666,7 +686,7 @@ public class topPlayers : MonoBehaviour {
 		
 			} else {
 				
-				playerText.GetComponent<Text>().color = new Color(10f, 129f, 0f, 255f);
+				playerText.GetComponent<Text>().color = new Color32(10, 129, 0, 255);
 			}
 				}
 				
@@ -687,7 +707,7 @@ public class topPlayers : MonoBehaviour {
 		
 			} else {
 				
-				playerText.GetComponent<Text>().color = new Color(10f, 129f, 0f, 255f);
+				playerText.GetComponent<Text>().color = new Color32(10, 129, 0, 255);
 			}
 				index = 0;
 			

@@ -92,6 +92,7 @@ public class userInventory : MonoBehaviour {
 		string catName = string.Empty; 
 		int thisState = 0;
 		bool available = false;
+		userItems.Clear ();
 
 		for (int i = 0; i < userItemsList.Length; i++) 
 		{
@@ -140,6 +141,10 @@ public class userInventory : MonoBehaviour {
 
 	void addItemsToShopUI()
 	{
+		for (int i = 0; i < userItemParent_tattoos.transform.childCount; i++)
+			Destroy (userItemParent_tattoos.transform.GetChild (i).gameObject);
+		for (int i = 0; i < uesrItemParent_bracelets.transform.childCount; i++)
+			Destroy (uesrItemParent_bracelets.transform.GetChild (i).gameObject);
 
 		GameObject us = (GameObject)Instantiate (userItemChild);
 		us.name = "0";

@@ -92,10 +92,12 @@ public class onlineTests
     {
         game.login("Max");
         Assert.Equal("You do not have enough coins to play.", invite("Bob"));
+        networkManager.sfs.Disconnect();
 
         game.login("Ann");
         Assert.Equal("Your buddy is not in the lobby.", invite("Cid"));
         Assert.Equal("Your buddy is offline.", invite("Fay"));
+        Assert.Equal("Your buddy is offline.", invite("Max"));
         Assert.Equal("Your buddy is answering another invitation.", invite("Eve"));
         game.find("invitationManager.invitationWindow").SetActive(true);
         Assert.Equal("Answer your own invitation first.", invite("Bob"));

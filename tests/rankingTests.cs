@@ -27,7 +27,7 @@ public class rankingTests
         Transform ownName = game.find("topPlayers.topPlayerPrefabParent").transform.GetChild(7);
         Assert.Equal("Ann", ownName.GetComponent<Text>().text);
         Assert.Equal(0f, ownName.GetComponent<Text>().color.g);
-        Assert.Equal(129f, game.find("topPlayers.topPlayerPrefabParent").transform.GetChild(4).GetComponent<Text>().color.g);
+        Assert.Equal(129 / 255f, game.find("topPlayers.topPlayerPrefabParent").transform.GetChild(4).GetComponent<Text>().color.g, 3);
 
         ownName.GetComponent<Button>().Click();
         Assert.True(game.shown("topPlayers.topPlayer_Window"));
@@ -38,7 +38,7 @@ public class rankingTests
     }
 
     [Fact]
-    public void a_failed_request_stops_the_chain_there()
+    public void a_failed_request_stops_the_chain_there_and_enables_refresh_again()
     {
         game.login("Ann");
         string original = WWW.redirectBase;
@@ -58,6 +58,6 @@ public class rankingTests
         Assert.Equal(9, rows("dailyCurrentTournament"));
         Assert.Equal(3, rows("monthlyCurrentTournament"));
         Assert.Equal(3, rows("yearlyCurrentTournament"));
-        Assert.False(game.get<topPlayers>().refreshButton.interactable);
+        Assert.True(game.get<topPlayers>().refreshButton.interactable);
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,15 @@ public class sessionTests
         Assert.Equal("€3.50", game.text("getEuro.euroText"));
         Assert.Equal("500", game.text("updateCoins.coinsText"));
         Assert.Equal(500, game.get<updateCoins>().coins);
+
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            game.login("Ann");
+            Assert.Equal("€3,50", game.text("getEuro.euroText"));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

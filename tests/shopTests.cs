@@ -17,6 +17,12 @@ public class shopTests
         Assert.Equal("Gold", game.text("itemsInventory.shopItemParent/3/name"));
         Assert.Equal("200", game.text("itemsInventory.shopItemParent/3/price"));
 
+        game.call("loadShopItmes");
+        game.until(() => game.log.ToString().Split("User items:").Length == 3);
+        Assert.Equal(5, game.find("itemsInventory.shopItemParent").transform.childCount);
+        Assert.Equal(2, game.find("userInventory.userItemParent_tattoos").transform.childCount);
+        Assert.True(sold("1"));
+
         game.click("itemsInventory.shopItemParent/5");
         game.call("buyItem", "1");
         game.until(() => game.log.ToString().Contains("You already own this item."));

@@ -191,6 +191,8 @@ namespace UnityEngine
         {
             Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, dueTime = Time.time + time });
         }
+
+        public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
     }
 
     /// <summary>The host's side of the engine: the scene's root objects and the frame that runs them.</summary>

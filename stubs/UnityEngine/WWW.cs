@@ -16,7 +16,7 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
 
@@ -42,6 +42,8 @@ namespace UnityEngine
         public string error => isDone && request.IsFaulted ? request.Exception.GetBaseException().Message : null;
 
         public string text => isDone && !request.IsFaulted ? request.Result : "";
+
+        public void Dispose() { }
 
         static async Task<string> Load(string url, WWWForm form)
         {
