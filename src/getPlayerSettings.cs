@@ -18,11 +18,11 @@ public class getPlayerSettings : MonoBehaviour {
 	public bool settingsLoaded;
     public GameObject euroTransactionButton;
 
-    private string url = "https://www.gameserver.example/roshambo/webservices/updatesettings.php";
-    private string hash = "UPDATE_SETTINGS_HASH_PLACEHOLDER";
+    private string urlUpdateSettings = "https://www.gameserver.example/roshambo/webservices/updatesettings.php";
+    private string hashUpdateSettings = "UPDATE_SETTINGS_HASH_PLACEHOLDER";
 
-    private string url2 = "https://www.gameserver.example/roshambo/webservices/getsettings.php";
-    private string hash2 = "GET_SETTINGS_HASH_PLACEHOLDER";
+    private string urlGetSettings = "https://www.gameserver.example/roshambo/webservices/getsettings.php";
+    private string hashGetSettings = "GET_SETTINGS_HASH_PLACEHOLDER";
 
     private string[] settings;
     private char[] delimiterChars = { ';' };
@@ -89,7 +89,7 @@ public class getPlayerSettings : MonoBehaviour {
     {
 		
         WWWForm form = new WWWForm();
-        form.AddField("hash", hash);
+        form.AddField("hash", hashUpdateSettings);
         form.AddField("user", GetComponent<networkManager>().playerName);
         form.AddField("email", email.text);
 
@@ -140,7 +140,7 @@ public class getPlayerSettings : MonoBehaviour {
         }
         form.AddField("fb", logInFB);
 
-        WWW www = new WWW(url, form);
+        WWW www = new WWW(urlUpdateSettings, form);
 
         while (www.isDone == false)
         {
@@ -228,10 +228,10 @@ public class getPlayerSettings : MonoBehaviour {
         Debug.Log("Getting player statistics.");
 
         WWWForm form = new WWWForm();
-        form.AddField("hash", hash2);
+        form.AddField("hash", hashGetSettings);
         form.AddField("user", player);
 
-        WWW www = new WWW(url2, form);
+        WWW www = new WWW(urlGetSettings, form);
 
         while (www.isDone == false)
         {

@@ -6,9 +6,9 @@ using UnityEngine.UI;
 
 public class itemsInventory : MonoBehaviour {
 
-	private string url = "https://www.gamehost.example/roshambo/webservices/get_shop_items_kjeiu.php";
-	private string url2 = "https://www.gamehost.example/roshambo/webservices/check_item_ownership_kiek.php";
-	private string url3 = "https://www.gamehost.example/roshambo/webservices/purchase_item_gkeid.php";
+	private string urlGetShopItems = "https://www.gamehost.example/roshambo/webservices/get_shop_items_kjeiu.php";
+	private string urlCheckItem = "https://www.gamehost.example/roshambo/webservices/check_item_ownership_kiek.php";
+	private string urlBuyItem = "https://www.gamehost.example/roshambo/webservices/purchase_item_gkeid.php";
 
 	//Needs nothing - sends hash and receives raw texts, unless error code
 	public GameObject shopItemParent;
@@ -37,7 +37,7 @@ public class itemsInventory : MonoBehaviour {
 	{
 		WWWForm form = new WWWForm ();
 		form.AddField ("hash", this.hashGetShopItems);
-		WWW www = new WWW (url, form);
+		WWW www = new WWW (urlGetShopItems, form);
 		while (!www.isDone)
 			yield return null;
 		if (www.error == null)
@@ -147,7 +147,7 @@ public class itemsInventory : MonoBehaviour {
 		form.AddField ("hash", this.hashCheckItem);
 		form.AddField ("user", user);
 		form.AddField ("id", id);
-		WWW www = new WWW (url2, form);
+		WWW www = new WWW (urlCheckItem, form);
 		while (!www.isDone)
 			yield return null;
 		if (www.error == null)
@@ -177,7 +177,7 @@ public class itemsInventory : MonoBehaviour {
 		form.AddField ("hash", this.hashBuyItem);
 		form.AddField ("user", user);
 		form.AddField ("id", idV);
-		WWW www = new WWW (url3, form);
+		WWW www = new WWW (urlBuyItem, form);
 		while (!www.isDone)
 			yield return null;
 		if (www.error == null)

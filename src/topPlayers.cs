@@ -131,27 +131,27 @@ public class topPlayers : MonoBehaviour {
 		
 		string[] topPlayer;
 		char[] delimiterChars = { ';'};
-		string url = "https://api.ranking-service.example/roshambo/webservices/top_player_tadamtata.php";
-		string url2 = "https://api.ranking-service.example/roshambo/webservices/fortune_100_kkfie.php";
-		string url3 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_weekly_ranking_jdh.php";
-		string url4 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_daily_ranking_goo.php";
-		string url5 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_monthly_ranking_jhz.php";
-		string url6 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_yearly_ranking_gol.php";
-		string url7 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_weekly_ranking_jdh.php";
-		string url8 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_daily_ranking_goo.php";
-		string url9 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_monthly_ranking_jhz.php";
-		string url10 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_yearly_ranking_gol.php";
-		string url11 = "https://api.ranking-service.example/roshambo/webservices/get_combi_throws_kki.php";
+		string urlTopPlayers = "https://api.ranking-service.example/roshambo/webservices/top_player_tadamtata.php";
+		string urlFortune100 = "https://api.ranking-service.example/roshambo/webservices/fortune_100_kkfie.php";
+		string urlWeeklyCurrent = "https://api.ranking-service.example/roshambo/webservices/tournament_current_weekly_ranking_jdh.php";
+		string urlDailyCurrent = "https://api.ranking-service.example/roshambo/webservices/tournament_current_daily_ranking_goo.php";
+		string urlMonthlyCurrent = "https://api.ranking-service.example/roshambo/webservices/tournament_current_monthly_ranking_jhz.php";
+		string urlYearlyCurrent = "https://api.ranking-service.example/roshambo/webservices/tournament_current_yearly_ranking_gol.php";
+		string urlWeeklyPrevious = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_weekly_ranking_jdh.php";
+		string urlDailyPrevious = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_daily_ranking_goo.php";
+		string urlMonthlyPrevious = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_monthly_ranking_jhz.php";
+		string urlYearlyPrevious = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_yearly_ranking_gol.php";
+		string urlThrowCombo = "https://api.ranking-service.example/roshambo/webservices/get_combi_throws_kki.php";
 		
-		string url12 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_weekly_ranking_real_jdh.php";
-		string url13 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_daily_ranking_real_goo.php";
-		string url14 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_monthly_ranking_real_jhz.php";
-		string url15 = "https://api.ranking-service.example/roshambo/webservices/tournament_current_yearly_ranking_real_gol.php";
+		string urlWeeklyCurrentReal = "https://api.ranking-service.example/roshambo/webservices/tournament_current_weekly_ranking_real_jdh.php";
+		string urlDailyCurrentReal = "https://api.ranking-service.example/roshambo/webservices/tournament_current_daily_ranking_real_goo.php";
+		string urlMonthlyCurrentReal = "https://api.ranking-service.example/roshambo/webservices/tournament_current_monthly_ranking_real_jhz.php";
+		string urlYearlyCurrentReal = "https://api.ranking-service.example/roshambo/webservices/tournament_current_yearly_ranking_real_gol.php";
 		
-		string url16 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_weekly_ranking_real_jdh.php";
-		string url17 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_daily_ranking_real_goo.php";
-		string url18 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_monthly_ranking_real_jhz.php";
-		string url19 = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_yearly_ranking_real_gol.php";
+		string urlWeeklyPreviousReal = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_weekly_ranking_real_jdh.php";
+		string urlDailyPreviousReal = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_daily_ranking_real_goo.php";
+		string urlMonthlyPreviousReal = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_monthly_ranking_real_jhz.php";
+		string urlYearlyPreviousReal = "https://api.ranking-service.example/roshambo/webservices/tournament_previous_yearly_ranking_real_gol.php";
 		
 		
 		
@@ -172,7 +172,7 @@ public class topPlayers : MonoBehaviour {
 		/// button again, and the later lists keep their old rows.
 		/// </summary>
 		IEnumerator getTopPlayers() {
-			WWW www = new WWW(url);
+			WWW www = new WWW(urlTopPlayers);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -191,7 +191,7 @@ public class topPlayers : MonoBehaviour {
 	 }
 		
 		IEnumerator getFortune100() {
-			WWW www = new WWW(url2);
+			WWW www = new WWW(urlFortune100);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -211,7 +211,7 @@ public class topPlayers : MonoBehaviour {
 	
 		
 		IEnumerator getWeeklyCurrentStats(){
-			WWW www = new WWW(url3);
+			WWW www = new WWW(urlWeeklyCurrent);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -229,7 +229,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getDailyCurrentStats(){
-			WWW www = new WWW(url4);
+			WWW www = new WWW(urlDailyCurrent);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -248,7 +248,7 @@ public class topPlayers : MonoBehaviour {
 	}
 	
 		IEnumerator getMonthlyCurrentStats(){
-			WWW www = new WWW(url5);
+			WWW www = new WWW(urlMonthlyCurrent);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -267,7 +267,7 @@ public class topPlayers : MonoBehaviour {
 	}
 		
 		IEnumerator getYearlyCurrentStats(){
-			WWW www = new WWW(url6);
+			WWW www = new WWW(urlYearlyCurrent);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -286,7 +286,7 @@ public class topPlayers : MonoBehaviour {
 	}
 	
 		IEnumerator getDailyPrevisouStats(){
-			WWW www = new WWW(url8);
+			WWW www = new WWW(urlDailyPrevious);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -304,7 +304,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getWeelyPrevisouStats(){
-			WWW www = new WWW(url7);
+			WWW www = new WWW(urlWeeklyPrevious);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -322,7 +322,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getMonthlyPrevisouStats(){
-			WWW www = new WWW(url9);
+			WWW www = new WWW(urlMonthlyPrevious);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -340,7 +340,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getYearlyPrevisouStats(){
-			WWW www = new WWW(url10);
+			WWW www = new WWW(urlYearlyPrevious);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -369,7 +369,7 @@ public class topPlayers : MonoBehaviour {
 			
 			Debug.Log ("VIP: " + GetComponent<userName>().vip.ToString());
 			
-			WWW www = new WWW(url11 ,form);
+			WWW www = new WWW(urlThrowCombo ,form);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -389,7 +389,7 @@ public class topPlayers : MonoBehaviour {
 		//euro part
 		
 		IEnumerator getWeeklyCurrentStatsReal(){
-			WWW www = new WWW(url12);
+			WWW www = new WWW(urlWeeklyCurrentReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -407,7 +407,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getDailyCurrentStatsReal(){
-			WWW www = new WWW(url13);
+			WWW www = new WWW(urlDailyCurrentReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -426,7 +426,7 @@ public class topPlayers : MonoBehaviour {
 	}
 	
 		IEnumerator getMonthlyCurrentStatsReal(){
-			WWW www = new WWW(url14);
+			WWW www = new WWW(urlMonthlyCurrentReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -445,7 +445,7 @@ public class topPlayers : MonoBehaviour {
 	}
 		
 		IEnumerator getYearlyCurrentStatsReal(){
-			WWW www = new WWW(url15);
+			WWW www = new WWW(urlYearlyCurrentReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -464,7 +464,7 @@ public class topPlayers : MonoBehaviour {
 	}
 		
 		IEnumerator getWeeklyPreviousStatsReal(){
-			WWW www = new WWW(url16);
+			WWW www = new WWW(urlWeeklyPreviousReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -482,7 +482,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getDailyPreviousStatsReal(){
-			WWW www = new WWW(url17);
+			WWW www = new WWW(urlDailyPreviousReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -501,7 +501,7 @@ public class topPlayers : MonoBehaviour {
 		}
 	}
 		IEnumerator getMonthlyPreviousStatsReal(){
-			WWW www = new WWW(url18);
+			WWW www = new WWW(urlMonthlyPreviousReal);
 		 while( !www.isDone ) {
              yield return null;
          }
@@ -523,7 +523,7 @@ public class topPlayers : MonoBehaviour {
 		/// button is enabled again, so steps added later must go before this one or move that line.
 		/// </summary>
 		IEnumerator getYearlyPreviousStatsReal(){
-			WWW www = new WWW(url19);
+			WWW www = new WWW(urlYearlyPreviousReal);
 		 while( !www.isDone ) {
              yield return null;
          }

@@ -25,8 +25,8 @@ public class userInventory : MonoBehaviour {
 	ToggleGroup braceleteToggleGroup;
 	ToggleGroup tattooToggleGroup;
 
-	string url12 = "https://game.example/roshambo/webservices/update_selected_inventory_kklo.php";
-	string hashUrl12 = "YOUR_UPDATE_HASH";
+	string urlUpdateSelectedItems = "https://game.example/roshambo/webservices/update_selected_inventory_kklo.php";
+	string hashUpdateSelectedItems = "YOUR_UPDATE_HASH";
 
 	public string[] userItemsList;
 
@@ -265,11 +265,11 @@ public class userInventory : MonoBehaviour {
 	{
 		WWWForm form = new WWWForm();
 		form.AddField ("user", this.GetComponent<networkManager>().playerName);
-		form.AddField ("hash", hashUrl12); 
+		form.AddField ("hash", hashUpdateSelectedItems); 
 		form.AddField ("old", oldItem); 
 		form.AddField ("new", newItem); 
 
-		WWW www = new WWW(url12, form);
+		WWW www = new WWW(urlUpdateSelectedItems, form);
 		while (!www.isDone) 
 		{
 			yield return null;
