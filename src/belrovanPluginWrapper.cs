@@ -66,23 +66,23 @@ public class belrovanPluginWrapper : MonoBehaviour
     }
     public void ReturnInstanceString()
     {
-        AndroidJavaObject ClassObeject = new AndroidJavaObject("com.belrovan.belrovanlibrary.testClasses");
-        networkMgr.printSystemMessage(ClassObeject.Call<string>("ReturnInstanceString").ToString());
-        ClassObeject.Dispose();
+        AndroidJavaObject classObject = new AndroidJavaObject("com.belrovan.belrovanlibrary.testClasses");
+        networkMgr.printSystemMessage(classObject.Call<string>("ReturnInstanceString").ToString());
+        classObject.Dispose();
     }
 
     public void ReturnInstanceInt()
     {
-        AndroidJavaObject ClassObeject = new AndroidJavaObject("com.belrovan.belrovanlibrary.testClasses");
-        networkMgr.printSystemMessage(ClassObeject.Call<int>("ReturnInstanceInt").ToString());
-        ClassObeject.Dispose();
+        AndroidJavaObject classObject = new AndroidJavaObject("com.belrovan.belrovanlibrary.testClasses");
+        networkMgr.printSystemMessage(classObject.Call<int>("ReturnInstanceInt").ToString());
+        classObject.Dispose();
     }
 
     public void ReturnInstanceToken()
     {
-        AndroidJavaObject ClassObeject = new AndroidJavaObject("com.belrovan.belrovanlibrary.FirebaseInstanceService");
-        networkMgr.printSystemMessage("Token: " + ClassObeject.Call<string>("ReturnInstanceToken").ToString());
-        ClassObeject.Dispose();
+        AndroidJavaObject classObject = new AndroidJavaObject("com.belrovan.belrovanlibrary.FirebaseInstanceService");
+        networkMgr.printSystemMessage("Token: " + classObject.Call<string>("ReturnInstanceToken").ToString());
+        classObject.Dispose();
 
     }
 

@@ -281,11 +281,11 @@ public class topPlayers : MonoBehaviour {
 		 if (www.isDone && www.error == null) {
 			
 			parseReply(yearlyCurrentTournament, www.text, "yearlyCurrent");
-			StartCoroutine(getDailyPrevisouStats());
+			StartCoroutine(getDailyPreviousStats());
 		}
 	}
 	
-		IEnumerator getDailyPrevisouStats(){
+		IEnumerator getDailyPreviousStats(){
 			WWW www = new WWW(urlDailyPrevious);
 		 while( !www.isDone ) {
              yield return null;
@@ -300,10 +300,10 @@ public class topPlayers : MonoBehaviour {
 		 if (www.isDone && www.error == null) {
 			
 			parseReply(dailyPreviousTournament, www.text, "dailyPrevious");
-			StartCoroutine(getWeelyPrevisouStats());
+			StartCoroutine(getWeeklyPreviousStats());
 		}
 	}
-		IEnumerator getWeelyPrevisouStats(){
+		IEnumerator getWeeklyPreviousStats(){
 			WWW www = new WWW(urlWeeklyPrevious);
 		 while( !www.isDone ) {
              yield return null;
@@ -318,10 +318,10 @@ public class topPlayers : MonoBehaviour {
 		 if (www.isDone && www.error == null) {
 			
 			parseReply(weeklyPreviousTournament, www.text, "weeklyPrevious");
-			StartCoroutine(getMonthlyPrevisouStats());
+			StartCoroutine(getMonthlyPreviousStats());
 		}
 	}
-		IEnumerator getMonthlyPrevisouStats(){
+		IEnumerator getMonthlyPreviousStats(){
 			WWW www = new WWW(urlMonthlyPrevious);
 		 while( !www.isDone ) {
              yield return null;
@@ -335,11 +335,11 @@ public class topPlayers : MonoBehaviour {
 			}
 		 if (www.isDone && www.error == null) {
 			
-			parseReply(monthlyPreviousTournament, www.text, "monhtlyPrevious");
-			StartCoroutine(getYearlyPrevisouStats());
+			parseReply(monthlyPreviousTournament, www.text, "monthlyPrevious");
+			StartCoroutine(getYearlyPreviousStats());
 		}
 	}
-		IEnumerator getYearlyPrevisouStats(){
+		IEnumerator getYearlyPreviousStats(){
 			WWW www = new WWW(urlYearlyPrevious);
 		 while( !www.isDone ) {
              yield return null;

@@ -22,7 +22,7 @@ public class userInventory : MonoBehaviour {
 	string hash = "YOUR_INVENTORY_HASH";
 	char[] delimiterChars = { ';' };
 
-	ToggleGroup braceleteToggleGroup;
+	ToggleGroup braceletToggleGroup;
 	ToggleGroup tattooToggleGroup;
 
 	string urlUpdateSelectedItems = "https://game.example/roshambo/webservices/update_selected_inventory_kklo.php";
@@ -34,7 +34,7 @@ public class userInventory : MonoBehaviour {
 
 	void Start () 
 	{
-		braceleteToggleGroup = userItemParent_tattoos.GetComponent<ToggleGroup> ();
+		braceletToggleGroup = userItemParent_tattoos.GetComponent<ToggleGroup> ();
 		tattooToggleGroup    = uesrItemParent_bracelets.GetComponent<ToggleGroup> ();
 	}
 		
@@ -123,7 +123,7 @@ public class userInventory : MonoBehaviour {
 			}
 		}
 
-		this.addItemsToShopUI ();
+		this.addItemsToInventoryUI ();
 	}
 
 	public void userItemsHandler (int id, string name, string catName, bool selected)
@@ -139,7 +139,7 @@ public class userInventory : MonoBehaviour {
 		userItems.Add (thisItem);
 	}
 
-	void addItemsToShopUI()
+	void addItemsToInventoryUI()
 	{
 		for (int i = 0; i < userItemParent_tattoos.transform.childCount; i++)
 			Destroy (userItemParent_tattoos.transform.GetChild (i).gameObject);
@@ -157,7 +157,7 @@ public class userInventory : MonoBehaviour {
 
 		GameObject us21 = (GameObject)Instantiate (userItemChild);
 		us21.transform.SetParent (uesrItemParent_bracelets.transform, false);
-		us21.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = braceleteToggleGroup;
+		us21.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = braceletToggleGroup;
 		us21.transform.GetChild (0).transform.gameObject.GetComponent<Text> ().text = "Hand";
 		us21.transform.GetChild (3).transform.gameObject.SetActive (true);
 		us21.name = "0";
@@ -189,7 +189,7 @@ public class userInventory : MonoBehaviour {
 		{
 			us.transform.SetParent (uesrItemParent_bracelets.transform, false);
 			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemBracelet(us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ()));
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = braceleteToggleGroup;
+			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = braceletToggleGroup;
 			if (item.selected) {
 				selectedBraceltNew = item.id;
 			}
