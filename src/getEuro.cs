@@ -67,7 +67,7 @@ public class getEuro : MonoBehaviour {
 			else
 			{
 				float amount;
-				bool isFloat = float.TryParse(reply.Replace(" ",string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture, out amount);
+				float.TryParse(reply.Replace(" ",string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture, out amount);
 				euroText.text = "€" + amount.ToString("F2");
 			}				
 		}

@@ -37,9 +37,9 @@ public class getPlayerSettings : MonoBehaviour {
     public void viewMode()
     {
         emailField.interactable = false;
-        joinTournaments.GetComponent<Toggle>().interactable = false;
-        onlineForBuddies.GetComponent<Toggle>().interactable = false;
-        loginToFacbook.GetComponent<Toggle>().interactable = false;
+        joinTournaments.interactable = false;
+        onlineForBuddies.interactable = false;
+        loginToFacbook.interactable = false;
 
         buttonText.text = langLoader.lc.name[0].settingsMsg6;
         editMode = false;
@@ -54,7 +54,7 @@ public class getPlayerSettings : MonoBehaviour {
         if (editMode == true)
         {
             viewMode();     
-			submitEdit.GetComponent<Button>().interactable = false;
+			submitEdit.interactable = false;
             StartCoroutine(updateSettings());
 
             //Get player's gravatar here after updating the settings.
@@ -70,9 +70,9 @@ public class getPlayerSettings : MonoBehaviour {
             editMode = true;
             
             emailField.interactable = true;
-            joinTournaments.GetComponent<Toggle>().interactable = true;
-            onlineForBuddies.GetComponent<Toggle>().interactable = true;
-            loginToFacbook.GetComponent<Toggle>().interactable = true;
+            joinTournaments.interactable = true;
+            onlineForBuddies.interactable = true;
+            loginToFacbook.interactable = true;
 
             buttonText.text = langLoader.lc.name[0].settingsMsg7;
             
@@ -153,7 +153,7 @@ public class getPlayerSettings : MonoBehaviour {
         else
         {
             Debug.Log("WWW error: " + www.error);
-            submitEdit.GetComponent<Button>().interactable = true;
+            submitEdit.interactable = true;
 
         }
 
@@ -165,7 +165,7 @@ public class getPlayerSettings : MonoBehaviour {
             if (www.text == " 0")
             {
                 Debug.Log("There was something wrong with the hash code.");
-                submitEdit.GetComponent<Button>().interactable = true;
+                submitEdit.interactable = true;
 
                 if (statusText.gameObject.activeSelf == false)
                 {
@@ -178,7 +178,7 @@ public class getPlayerSettings : MonoBehaviour {
             else if (www.text == " 1")
             {
                 Debug.Log("The user does not exist.");
-                submitEdit.GetComponent<Button>().interactable = true;
+                submitEdit.interactable = true;
 
                 if (statusText.gameObject.activeSelf == false)
                 {
@@ -190,7 +190,7 @@ public class getPlayerSettings : MonoBehaviour {
             else if (www.text == " 2")
             {
                 Debug.Log("There was something wrong. Please try again later.");
-                submitEdit.GetComponent<Button>().interactable = true;
+                submitEdit.interactable = true;
 
                 if (statusText.gameObject.activeSelf == false)
                 {
@@ -202,7 +202,7 @@ public class getPlayerSettings : MonoBehaviour {
             else if (www.text == " 3")
             {
                 Debug.Log("Settings have been updated.");
-                submitEdit.GetComponent<Button>().interactable = true;
+                submitEdit.interactable = true;
                 if (statusText.gameObject.activeSelf == false)
                 {
                     statusText.gameObject.SetActive(true);
@@ -212,7 +212,7 @@ public class getPlayerSettings : MonoBehaviour {
             else
             {
                 Debug.Log(www.text);
-                submitEdit.GetComponent<Button>().interactable = true;
+                submitEdit.interactable = true;
             }
         }
     }
@@ -244,7 +244,7 @@ public class getPlayerSettings : MonoBehaviour {
         else
         {
             Debug.Log("WWW error: " + www.error);
-            submitEdit.GetComponent<Button>().interactable = true;
+            submitEdit.interactable = true;
 
         }
 

@@ -112,10 +112,10 @@ public class invitationManager : MonoBehaviour {
     private void OnInvitationReceived(BaseEvent evt)
     {
         Invitation invitation = (Invitation)evt.Params["invitation"];
-        User inviter = (User)invitation.Inviter;
-        int secondsForAnswer = (int)invitation.SecondsForAnswer;
-        ISFSObject invParams = (SFSObject)invitation.Params;
-        String message = (String)invParams.GetUtfString("msg");
+        User inviter = invitation.Inviter;
+        int secondsForAnswer = invitation.SecondsForAnswer;
+        ISFSObject invParams = invitation.Params;
+        String message = invParams.GetUtfString("msg");
 
         inviteRoomName = inviter.Name + " private";
         invitationWindowTitleText.text = inviter.Name + langLoader.lc.name[0].inviteReceiveTitle;
@@ -341,7 +341,7 @@ public class invitationManager : MonoBehaviour {
     {
         inviteRoomName = networkManager.sfs.MySelf.Name + " private";
         //1. Join the created room.
-        networkManager.sfs.Send(new JoinRoomRequest((object)inviteRoomName));
+        networkManager.sfs.Send(new JoinRoomRequest(inviteRoomName));
         GetComponent<networkManager>().player2 = networkManager.sfs.MySelf.Name;
 
         //2. Disable the buttons when the room has been created.

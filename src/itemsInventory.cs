@@ -111,19 +111,19 @@ public class itemsInventory : MonoBehaviour {
 		for (int k = 0; k < this.shopItemParent.transform.childCount; k++)
 			Destroy (this.shopItemParent.transform.GetChild (k).gameObject);
 		foreach (itemsStruct item in itemInventory) {
-			GameObject child = GameObject.Instantiate (this.shopItemChild) as GameObject;
+			GameObject child = GameObject.Instantiate (this.shopItemChild);
 			child.transform.SetParent (this.shopItemParent.transform, false);
 			child.name = item.id.ToString ();
 			child.GetComponent<Button> ().enabled = true;
 			child.GetComponent<Button> ().onClick.AddListener (() => buyItem (child.name));
-			child.transform.GetChild (0).transform.gameObject.GetComponent<Text> ().text = item.name;
-			child.transform.GetChild (1).transform.gameObject.GetComponent<Text> ().text = item.price.ToString ();
+			child.transform.GetChild (0).GetComponent<Text> ().text = item.name;
+			child.transform.GetChild (1).GetComponent<Text> ().text = item.price.ToString ();
 		}
     }
 
     public void markSoldItems (string id) {
 		GameObject item = this.shopItemParent.transform.Find (id).gameObject;
-		item.transform.GetChild (4).transform.gameObject.SetActive (true);
+		item.transform.GetChild (4).gameObject.SetActive (true);
 		item.GetComponent<Button> ().enabled = false;
 	}
 
@@ -132,8 +132,7 @@ public class itemsInventory : MonoBehaviour {
 		int idInt = 0;
 		int.TryParse (idV, out idInt);
 		Debug.Log ("Int id: " + idInt);
-		int cost = 0;
-		cost = itemInventory.Find (x => x.id == idInt).price;
+		int cost = itemInventory.Find (x => x.id == idInt).price;
 		//coins
 		if (this.GetComponent<updateCoins> ().coins >= cost) {
 			Debug.Log ("You can buy this item. The price is " + cost + ". You have " + this.GetComponent<updateCoins> ().coins + " coins.");

@@ -578,7 +578,7 @@ public class topPlayers : MonoBehaviour {
 			// do not handle still get an instance, but it is never parented.
 			index++;
 			
-			GameObject playerText = Instantiate (TextPrefab) as GameObject;
+			GameObject playerText = Instantiate (TextPrefab);
 			
 			// First field of a row. The object is named after the following field, so the
 			// player-name comparison works on every cell of the row. On the very last field there

@@ -146,23 +146,23 @@ public class userInventory : MonoBehaviour {
 		for (int i = 0; i < uesrItemParent_bracelets.transform.childCount; i++)
 			Destroy (uesrItemParent_bracelets.transform.GetChild (i).gameObject);
 
-		GameObject us = (GameObject)Instantiate (userItemChild);
+		GameObject us = Instantiate (userItemChild);
 		us.name = "0";
 		us.transform.SetParent (userItemParent_tattoos.transform, false);
-		us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = tattooToggleGroup;
-		us.transform.GetChild (0).transform.gameObject.GetComponent<Text> ().text = "Hand";
-		us.transform.GetChild (3).transform.gameObject.SetActive (true);
-		us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().isOn = true;
-		us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemTattoo(us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ()));
+		us.transform.GetChild (3).GetComponent<Toggle> ().group = tattooToggleGroup;
+		us.transform.GetChild (0).GetComponent<Text> ().text = "Hand";
+		us.transform.GetChild (3).gameObject.SetActive (true);
+		us.transform.GetChild (3).GetComponent<Toggle> ().isOn = true;
+		us.transform.GetChild (3).GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemTattoo(us.transform.GetChild (3).GetComponent<Toggle> ()));
 
-		GameObject us21 = (GameObject)Instantiate (userItemChild);
+		GameObject us21 = Instantiate (userItemChild);
 		us21.transform.SetParent (uesrItemParent_bracelets.transform, false);
-		us21.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = braceletToggleGroup;
-		us21.transform.GetChild (0).transform.gameObject.GetComponent<Text> ().text = "Hand";
-		us21.transform.GetChild (3).transform.gameObject.SetActive (true);
+		us21.transform.GetChild (3).GetComponent<Toggle> ().group = braceletToggleGroup;
+		us21.transform.GetChild (0).GetComponent<Text> ().text = "Hand";
+		us21.transform.GetChild (3).gameObject.SetActive (true);
 		us21.name = "0";
-		us21.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().isOn = true;
-		us21.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemBracelet(us21.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ()));
+		us21.transform.GetChild (3).GetComponent<Toggle> ().isOn = true;
+		us21.transform.GetChild (3).GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemBracelet(us21.transform.GetChild (3).GetComponent<Toggle> ()));
 
 		foreach (inventoryStruct newItem in userItems)
 		{
@@ -173,13 +173,13 @@ public class userInventory : MonoBehaviour {
 
 	public void instantiateItem(inventoryStruct item)
 	{
-		GameObject us = (GameObject)Instantiate (userItemChild);
+		GameObject us = Instantiate (userItemChild);
 		if (item.categoryName == "Tattoo") 
 		{
 			us.transform.SetParent (userItemParent_tattoos.transform, false);
 
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemTattoo(us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ()));
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = tattooToggleGroup;
+			us.transform.GetChild (3).GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemTattoo(us.transform.GetChild (3).GetComponent<Toggle> ()));
+			us.transform.GetChild (3).GetComponent<Toggle> ().group = tattooToggleGroup;
 			if (item.selected)
 			{
 				selectedTattooNew = item.id;
@@ -188,28 +188,28 @@ public class userInventory : MonoBehaviour {
 		else if (item.categoryName == "Bracelet") 
 		{
 			us.transform.SetParent (uesrItemParent_bracelets.transform, false);
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemBracelet(us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ()));
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().group = braceletToggleGroup;
+			us.transform.GetChild (3).GetComponent<Toggle> ().onValueChanged.AddListener ((bool b) => updateSelectedItemBracelet(us.transform.GetChild (3).GetComponent<Toggle> ()));
+			us.transform.GetChild (3).GetComponent<Toggle> ().group = braceletToggleGroup;
 			if (item.selected) {
 				selectedBraceltNew = item.id;
 			}
 		}
 
 		us.transform.name = item.id.ToString ();
-		us.transform.GetChild (0).transform.gameObject.GetComponent<Text> ().text = item.name;
+		us.transform.GetChild (0).GetComponent<Text> ().text = item.name;
 
 		if (item.selected) 
 		{
-			us.transform.GetChild (1).transform.gameObject.GetComponent<Text> ().text = "Selected";
-			us.transform.GetChild (3).transform.gameObject.SetActive (true);
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().isOn = true;
-			us.transform.parent.transform.GetChild (0).transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().isOn = false;
+			us.transform.GetChild (1).GetComponent<Text> ().text = "Selected";
+			us.transform.GetChild (3).gameObject.SetActive (true);
+			us.transform.GetChild (3).GetComponent<Toggle> ().isOn = true;
+			us.transform.parent.GetChild (0).GetChild (3).GetComponent<Toggle> ().isOn = false;
 		} 
 		else 
 		{
-			us.transform.GetChild (1).transform.gameObject.GetComponent<Text> ().text = "Use";
-			us.transform.GetChild (3).transform.gameObject.SetActive (true);
-			us.transform.GetChild (3).transform.gameObject.GetComponent<Toggle> ().isOn = false;
+			us.transform.GetChild (1).GetComponent<Text> ().text = "Use";
+			us.transform.GetChild (3).gameObject.SetActive (true);
+			us.transform.GetChild (3).GetComponent<Toggle> ().isOn = false;
 		}
 	} 
 
@@ -218,8 +218,6 @@ public class userInventory : MonoBehaviour {
 		if (toggle.isOn == true) 
 		{
 			string id = toggle.transform.parent.name; 
-			int id2 = 0;
-
 			if (selectedTattooNew.ToString () == id) 
 			{
 				return;
@@ -229,9 +227,7 @@ public class userInventory : MonoBehaviour {
 
 			selectedTattooOld = selectedTattooNew;
 
-			int.TryParse (id, out id2);
-
-			selectedTattooNew = id2;
+			int.TryParse (id, out selectedTattooNew);
 
 			StartCoroutine(updateSelectedItems (selectedTattooNew, selectedTattooOld));
 		}
@@ -242,8 +238,6 @@ public class userInventory : MonoBehaviour {
 		if (toggle.isOn == true) 
 		{
 			string id = toggle.transform.parent.name; 
-			int id2 = 0;
-
 			if (selectedBraceltNew.ToString () == id) 
 			{
 				return;
@@ -253,9 +247,7 @@ public class userInventory : MonoBehaviour {
 
 			selectedBraceltOld = selectedBraceltNew;
 
-			int.TryParse (id, out id2);
-
-			selectedBraceltNew = id2;
+			int.TryParse (id, out selectedBraceltNew);
 
 			StartCoroutine(updateSelectedItems (selectedBraceltNew, selectedBraceltOld));
 		}
